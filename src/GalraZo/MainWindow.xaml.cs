@@ -38,6 +38,18 @@ namespace GalraZo
             LoadFoldersTab();
         }
 
+        private T? FindVisualChild<T>(DependencyObject parent) where T : DependencyObject
+        {
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
+            {
+                DependencyObject child = VisualTreeHelper.GetChild(parent, i);
+                T? found = child as T ?? FindVisualChild<T>(child);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
         private void ApplyLanguageImmediately()
         {
             Title = _translator.Get("app_title");

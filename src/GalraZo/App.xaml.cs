@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace GalraZo
+{
+    public partial class App : Application
+    {
+    }
+}
