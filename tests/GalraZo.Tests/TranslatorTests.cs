@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Text.RegularExpressions;
 using GalraZo.Models;
 using Xunit;
 
@@ -40,6 +42,23 @@ namespace GalraZo.Tests
         public void Get_OfAnUnknownKey_ReturnsTheKey()
         {
             Assert.Equal("no_such_key", new Translator().Get("no_such_key"));
+        }
+
+        [Fact]
+        public void EveryKeyMainWindowReads_HasATextInBothLanguages()
+        {
+            var keys = Regex.Matches(SourceFiles.Read("MainWindow.xaml.cs"), @"_translator\.Get\(""([^""]+)""\)")
+                .Select(m => m.Groups[1].Value)
+                .Distinct()
+                .ToList();
+            Assert.NotEmpty(keys);
+
+            var translator = new Translator();
+            foreach (var lang in new[] { "en", "ru" })
+            {
+                translator.SetLanguage(lang);
+                Assert.DoesNotContain(keys, key => translator.Get(key) == key);
+            }
         }
     }
 }
