@@ -26,9 +26,7 @@ namespace GalraZo.Services
 
         public static void OpenRecent()
         {
-            string recentPath = Path.Combine(
-                Environment.GetFolderPath(Environment.SpecialFolder.Recent)
-            );
+            string recentPath = Environment.GetFolderPath(Environment.SpecialFolder.Recent);
             OpenFolder(recentPath);
         }
 
